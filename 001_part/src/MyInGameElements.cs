@@ -67,15 +67,13 @@ public class MyInGameElements : GUIItemsManager
 
             else if (item.name == "Off")
             {
-                // This writes the "Sounds" key, while the pause screen reads and writes
-                // "CubeSounds", so the two toggles keep separate state.
-                PlayerPrefs.SetFloat("Sounds",1);
+                PlayerPrefs.SetInt("CubeSounds",1);
                 AudioListener.volume = 0;
             }
 
             else if (item.name == "On")
             {
-                PlayerPrefs.SetFloat("Sounds", 0);
+                PlayerPrefs.SetInt("CubeSounds", 0);
                 AudioListener.volume = 1;
             }
         }

@@ -140,7 +140,7 @@ public class MyPauseScreen : GUIItemsManager
                 GameStats.instance.gameTimeText.text = "0";
                 
 
-                // Only the two text children are re-enabled here, not the panel texture.
+                timePanel.guiTexture.enabled = true;
                 timePanel.transform.GetChild(0).guiText.enabled = true;
                 timePanel.transform.GetChild(1).guiText.enabled = true;
 

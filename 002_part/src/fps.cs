@@ -3,6 +3,10 @@ using UnityEngine;
 [Serializable]
 public partial class Fps : MonoBehaviour
 {
+	public float updateInterval;
+	private float lastInterval;
+	private int frames;
+	public float fps0;
 	public Fps()
 	{
 		updateInterval = 0.5f;

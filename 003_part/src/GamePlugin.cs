@@ -42,21 +42,30 @@ public class GamePlugin
 	
 	public static void PostScore(float score)
 	{
+		if(Application.platform==RuntimePlatform.Android)
+		_postScore(score);
 	}
 
 	public static void ShowLeaderBoard()
 	{
-		
+		if(Application.platform==RuntimePlatform.Android)
+		showScore();
 	}
 	
 	public static void PurchaseLifes()
 	{
+		if(Application.platform==RuntimePlatform.Android)
+		_purchaseLifes();
 	}
 
 	public static void showAdds()
 	{
+		if(Application.platform==RuntimePlatform.Android)
+		_showAdds();
 	}
 	public static void hideAdds()
-	{          
+	{
+		if(Application.platform==RuntimePlatform.Android)
+		_hideAdds();
 	}
 }

@@ -1,0 +1,5 @@
+/// <summary>
+/// A button on a screen.
+/// </summary>
+public class GUIItemButton : GUIItem {
+}
