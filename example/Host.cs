@@ -27,7 +27,7 @@ public static class Host
 			if(line.Trim().Length == 0)
 				continue;
 			Console.WriteLine("> " + line.Trim());
-			if(Run(line))
+			if(Run(line) && !Engine.quitRequested)
 				Show();
 		}
 		if(Engine.quitRequested)

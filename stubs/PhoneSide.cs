@@ -9,7 +9,7 @@ public static class PhoneSide
 	public static bool isUserSignedIn;
 	public static bool isMicOn;
 	public static bool purchasesPaid;
-	/// <summary>Every request received, as "type id".</summary>
+	/// <summary>Every request received, as "type id" (the type alone where the id is empty).</summary>
 	public static readonly List<string> requests = new List<string>();
 
 	public static void Reset()
@@ -20,7 +20,8 @@ public static class PhoneSide
 
 	public static string Request(string type, string id)
 	{
-		requests.Add(type + " " + id);
+		string request = type + (id == "" ? "" : " " + id);
+		requests.Add(request);
 		string status = "true";
 		switch (type)
 		{
@@ -39,7 +40,7 @@ public static class PhoneSide
 			Application.Quit();
 			break;
 		}
-		System.Console.WriteLine("[phone] " + type + (id == "" ? "" : " " + id) + " -> " + status);
+		System.Console.WriteLine("[phone] " + request + " -> " + status);
 		return status;
 	}
 }

@@ -61,9 +61,12 @@ public class GUIItemsManager : MonoBehaviour {
 		return true;
 	}
 
+	/// <summary>
+	/// The back key goes to the screen, unless it is already leaving.
+	/// </summary>
 	void Update()
 	{
-		if(Input.GetKeyUp(KeyCode.Escape))
+		if(meState != eGUI_ITEMS_MANAGER_STATE.Leaving && Input.GetKeyUp(KeyCode.Escape))
 			OnBackButtonEvent();
 	}
 

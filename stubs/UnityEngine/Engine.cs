@@ -87,7 +87,8 @@ namespace UnityEngine
 		static void Remove(Object obj)
 		{
 			GameObject go = obj as GameObject;
-			if (go == null)
+			if (obj.destroyed) return;
+			if ((object)go == null)
 			{
 				((Component)obj).owner.components.Remove((Component)obj);
 				obj.destroyed = true;
