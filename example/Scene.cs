@@ -59,6 +59,7 @@ public static class Scene
 		enemies.tag = "EnemyParent";
 		Child(enemies, "Enemy1").AddComponent<Collider>();
 		Child(enemies, "Enemy2").AddComponent<Collider>();
+		Place(Child(obstacles.gameObject, "Stone"), 0, 0, 120).tag = "stone";
 
 		new GameObject("LifeBar").AddComponent<Renderer>().gameObject.AddComponent<LifeBar>();
 		new GameObject("Fps").AddComponent<Fps>();

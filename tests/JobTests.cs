@@ -57,11 +57,15 @@ public class JobTests
 		Start();
 		Do("tap PlayButton");
 		Assert.Equal("Tutorial1", Host.ScreenName());
-		Assert.True(Shown("TempPlayer(Clone)"));
-		StartRound();
+		Assert.True(Shown("TempPlayer(Clone)") && Shown("Stone"));
+		Start();
+		GameObject.Find("SurfaceManager").transform.position = new Vector3(0, 0, -30);
+		Do("tap HelpButton", "tap PlayButton");
+		Assert.Equal(0f, GameObject.Find("SurfaceManager").transform.position.z);
 		Assert.Equal("AlphaBg", Host.ScreenName());
 		Assert.Equal(StatusOfGame.gameState.RUNNING, State());
 		Assert.True(Shown("Player(Clone)") && GameObject.Find("GameTimeBG").guiTexture.enabled);
+		Assert.False(Shown("Stone"));
 		Do("wait 2");
 		Assert.Equal("2", Text("GameTime"));
 	}
@@ -246,7 +250,9 @@ public class JobTests
 		Assert.False(Shown("Enemies"));
 		Do("hit Hole", "tap 5_VideoAd", "wait 1");
 		Assert.Equal(StatusOfGame.gameState.RUNNING, State());
-		Do("hit Hole", "back");
+		Do("hit Hole");
+		Assert.False(Shown("5_VideoAd"));
+		Do("back");
 		Assert.Equal("GameOverScreen", Host.ScreenName());
 	}
 
@@ -274,7 +280,9 @@ public class JobTests
 		Start(eEXTERNAL_Build_Type.FreeWithAlphonso);
 		Do("tap SettingsButton", "background", "foreground");
 		Assert.DoesNotContain("Show_FullScreen_Ads 1", PhoneSide.requests);
-		Do("back", "background", "foreground");
+		Do("back", "background");
+		Assert.DoesNotContain("Show_FullScreen_Ads 1", PhoneSide.requests);
+		Do("foreground");
 		Assert.Contains("Show_FullScreen_Ads 1", PhoneSide.requests);
 	}
 
@@ -283,6 +291,7 @@ public class JobTests
 	{
 		Start();
 		float alpha = GameObject.Find("TapToStartImage").guiTexture.color.a;
+		Assert.Equal(1f, RenderSettings.ambientLight.r);
 		Do("screen 1000 480", "pointer 120", "wait 2");
 		Assert.NotEqual(alpha, GameObject.Find("TapToStartImage").guiTexture.color.a);
 		Rect rect = GameObject.Find("Main Camera").camera.rect;

@@ -61,12 +61,9 @@ public class GUIItemsManager : MonoBehaviour {
 		return true;
 	}
 
-	/// <summary>
-	/// The back key goes to the screen, unless it is already leaving.
-	/// </summary>
 	void Update()
 	{
-		if(meState != eGUI_ITEMS_MANAGER_STATE.Leaving && Input.GetKeyUp(KeyCode.Escape))
+		if(Input.GetKeyUp(KeyCode.Escape))
 			OnBackButtonEvent();
 	}
 
