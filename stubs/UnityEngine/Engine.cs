@@ -29,6 +29,8 @@ namespace UnityEngine
 			prefabs.Clear();
 			PlayerPrefs.DeleteAll();
 			Time.time = Time.deltaTime = 0;
+			Screen.width = 800;
+			Screen.height = 480;
 			Input.mousePosition = new Vector3(0, 0, 0);
 			Input.escapeReleased = false;
 			AudioListener.volume = 1;
@@ -44,7 +46,6 @@ namespace UnityEngine
 		public static void AddPrefab(GameObject prefab, params string[] names)
 		{
 			roots.Remove(prefab);
-			prefab.isAsset = true;
 			foreach (string name in names) prefabs[name] = prefab;
 		}
 

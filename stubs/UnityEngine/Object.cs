@@ -81,7 +81,6 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool isAsset;
 		private bool mActive = true;
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }

@@ -18,7 +18,6 @@ namespace UnityEngine
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static float Distance(Vector3 a, Vector3 b) { Vector3 d = a - b; return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z); }
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { Vector3 d = b - a; return new Vector3(a.x + d.x * t, a.y + d.y * t, a.z + d.z * t); }
-		public override string ToString() { return string.Format("({0}, {1}, {2})", x, y, z); }
 	}
 
 	public struct Quaternion
