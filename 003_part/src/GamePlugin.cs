@@ -24,9 +24,9 @@ public class GamePlugin
 
 	public static void Login()
 	{
-		// Only Android calls the native sign-in; every other platform returns without doing
-		// anything, so no native library is needed there.
-		if(Application.platform==RuntimePlatform.Android)
+		// Only iPhone, where the native functions are linked in, calls the native sign-in; every
+		// other platform returns without doing anything, so no native library is needed there.
+		if(Application.platform==RuntimePlatform.IPhonePlayer)
 		_login();
 
 	}
@@ -42,30 +42,30 @@ public class GamePlugin
 	
 	public static void PostScore(float score)
 	{
-		if(Application.platform==RuntimePlatform.Android)
+		if(Application.platform==RuntimePlatform.IPhonePlayer)
 		_postScore(score);
 	}
 
 	public static void ShowLeaderBoard()
 	{
-		if(Application.platform==RuntimePlatform.Android)
+		if(Application.platform==RuntimePlatform.IPhonePlayer)
 		showScore();
 	}
 	
 	public static void PurchaseLifes()
 	{
-		if(Application.platform==RuntimePlatform.Android)
+		if(Application.platform==RuntimePlatform.IPhonePlayer)
 		_purchaseLifes();
 	}
 
 	public static void showAdds()
 	{
-		if(Application.platform==RuntimePlatform.Android)
+		if(Application.platform==RuntimePlatform.IPhonePlayer)
 		_showAdds();
 	}
 	public static void hideAdds()
 	{
-		if(Application.platform==RuntimePlatform.Android)
+		if(Application.platform==RuntimePlatform.IPhonePlayer)
 		_hideAdds();
 	}
 }
