@@ -6,7 +6,7 @@ public partial class Fps : MonoBehaviour
 	public float updateInterval;
 	private float lastInterval;
 	private int frames;
-	public float fps0;
+	public float fps;
 	public Fps()
 	{
 		updateInterval = 0.5f;
@@ -20,7 +20,7 @@ public partial class Fps : MonoBehaviour
 		if (timeNow > lastInterval + updateInterval)
 		{
 			// Average over elapsed real time: 30 frames in 0.5 seconds gives 60.
-			fps0 = (float)(frames / (timeNow - lastInterval));
+			fps = frames / (timeNow - lastInterval);
 			frames = 0;
 			lastInterval = timeNow;
 		}

@@ -299,6 +299,6 @@ public class JobTests
 		Assert.Equal(0.8f, rect.width, 3);
 		Assert.Equal(0f, RenderSettings.ambientLight.r, 3);
 		Assert.Equal(0.25f, GameObject.Find("LifeBar").renderer.material.GetFloat("_Cutoff"), 3);
-		Assert.Equal(60f, GameObject.Find("Fps").GetComponent<Fps>().fps0, 0);
+		Assert.Equal(60f, GameObject.Find("Fps").GetComponent<Fps>().fps, 0);
 	}
 }
