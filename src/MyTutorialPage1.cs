@@ -39,10 +39,10 @@ public class MyTutorialPage1 : GUIItemsManager
 
 	private void GamePlay()
 	{
-		GameObject gameObject = GameObject.Find("TempPlayer(Clone)");
-		if (gameObject != null)
+		GameObject tempPlayer = GameObject.Find("TempPlayer(Clone)");
+		if (tempPlayer != null)
 		{
-			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.Object.Destroy(tempPlayer);
 		}
 		StatusOfGame.instance.Init();
 		GameObject.Find("LEVELMANAGER/ObstacleManager").GetComponent<ObstacleCreation>().Init();
@@ -50,33 +50,33 @@ public class MyTutorialPage1 : GUIItemsManager
 		GameStats.instance.gameTime = 0f;
 		GameStats.instance.gameTimeText.text = "0";
 		// Must exist in the scene; the dereference below throws if Find returns null.
-		GameObject gameObject2 = GameObject.Find("/GAMEMANAGER/GameTimeBG");
+		GameObject timePanel = GameObject.Find("/GAMEMANAGER/GameTimeBG");
 		
-		((Behaviour)gameObject2.guiTexture).enabled = true;
-		for (int i = 0; i < gameObject2.transform.childCount; i++)
+		timePanel.guiTexture.enabled = true;
+		for (int i = 0; i < timePanel.transform.childCount; i++)
 		{
-			GUIText guiText = gameObject2.transform.GetChild(i).guiText;
+			GUIText guiText = timePanel.transform.GetChild(i).guiText;
 			if (guiText != null)
 			{
-				((Behaviour)guiText).enabled = true;
+				guiText.enabled = true;
 			}
-			GUITexture guiTexture = gameObject2.transform.GetChild(i).guiTexture;
+			GUITexture guiTexture = timePanel.transform.GetChild(i).guiTexture;
 			if (guiTexture != null)
 			{
-				((Behaviour)guiTexture).enabled = true;
+				guiTexture.enabled = true;
 			}
 		}
 		this._screenManager.LoadScreen("AlphaBg");
 		AudioSource.PlayClipAtPoint(this.buttonPressClip, Vector3.zero);
 		PlayerPrefs.SetInt("Help", 1);
-		((Behaviour)gameObject2.guiTexture).enabled = true;
-		((Behaviour)gameObject2.transform.GetChild(0).guiText).enabled = true;
-		((Behaviour)gameObject2.transform.GetChild(1).guiText).enabled = true;
+		timePanel.guiTexture.enabled = true;
+		timePanel.transform.GetChild(0).guiText.enabled = true;
+		timePanel.transform.GetChild(1).guiText.enabled = true;
 		this._mSoundManager.SetHighVolume();
-		GameObject gameObject3 = GameObject.Find("_FillTheGapLanes(Clone)");
-		if (gameObject3 != null)
+		GameObject gapFillerLanes = GameObject.Find("_FillTheGapLanes(Clone)");
+		if (gapFillerLanes != null)
 		{
-			UnityEngine.Object.Destroy(gameObject3);
+			UnityEngine.Object.Destroy(gapFillerLanes);
 		}
 	}
 
