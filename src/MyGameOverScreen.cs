@@ -147,10 +147,8 @@ public class MyGameOverScreen : GUIItemsManager {
 			{
 				if(PlayerPrefs.GetInt("Help")==1){
 					StatusOfGame.instance.Init();
-					ObstacleCreation _ObstacleCreation = GameManager.instance._ObstacleCreation;
-					_ObstacleCreation.Init();
-					SurfaceMovement _SurfaceMovement = GameManager.instance._SurfaceMovement;
-					_SurfaceMovement.Init();
+					GameManager.instance._ObstacleCreation.Init();
+					GameManager.instance._SurfaceMovement.Init();
 					// Old stones and the spawner clone are removed before the stats are zeroed and
 					// the AlphaBg screen loads.
 					GameObject[] _Objects = GameObject.FindGameObjectsWithTag("stone");
@@ -183,13 +181,11 @@ public class MyGameOverScreen : GUIItemsManager {
 					// The camera is moved back to x 0 so the tutorial starts from the origin.
 					Transform _CamTransform = GameObject.Find("Main Camera").transform;
 					//surface
-					SurfaceMovement _SurfaceMovement = GameObject.Find("LEVELMANAGER/SurfaceManager").GetComponent<SurfaceMovement>();
-					_SurfaceMovement.Init();
+					GameObject.Find("LEVELMANAGER/SurfaceManager").GetComponent<SurfaceMovement>().Init();
 					//camera
 					_CamTransform.localPosition = new Vector3(0,_CamTransform.localPosition.y,_CamTransform.localPosition.z);
 					//cubes
-					ObstacleCreation _ObstacleCreation = GameObject.Find("LEVELMANAGER/ObstacleManager").GetComponent<ObstacleCreation>();
-					_ObstacleCreation.cleanObstacles();
+					GameObject.Find("LEVELMANAGER/ObstacleManager").GetComponent<ObstacleCreation>().cleanObstacles();
 					GameObject _timeGUI = GameObject.Find("/GAMEMANAGER/GameTimeBG");
 					//info
 					_timeGUI.guiTexture.enabled = false;

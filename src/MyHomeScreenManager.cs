@@ -212,10 +212,8 @@ public class MyHomeScreenManager : GUIItemsManager {
 				// texture is re-enabled; otherwise the tutorial plays.
 				if(PlayerPrefs.GetInt("Help")==1){
 					StatusOfGame.instance.Init();
-					ObstacleCreation _ObstacleCreation = GameManager.instance._ObstacleCreation;
-					_ObstacleCreation.Init();
-					SurfaceMovement _SurfaceMovement = GameManager.instance._SurfaceMovement;
-					_SurfaceMovement.Init();
+					GameManager.instance._ObstacleCreation.Init();
+					GameManager.instance._SurfaceMovement.Init();
 					GameObject _timeGUI = GameManager.instance._GameTimeBG;
 					_timeGUI.guiTexture.enabled = true;
 					for(int i = 0; i<_timeGUI.transform.childCount; i++)

@@ -109,8 +109,7 @@ public class MyLifeScreen : GUIItemsManager
                 }
                 else
                 {
-                    InAppLifeManager _lifeManager = GameObject.Find("InAppLifeManager").GetComponent<InAppLifeManager>();
-                    _lifeManager.SetPlayerLifes();
+                    GameObject.Find("InAppLifeManager").GetComponent<InAppLifeManager>().SetPlayerLifes();
                 }
 			}
 			#endregion
@@ -180,11 +179,7 @@ public class MyLifeScreen : GUIItemsManager
             }
             else
             {
-                float creationZposition = 0;
-
-                creationZposition = other.collider.transform.position.z;
-
-                StatusOfGame.instance.playerCreatePosition = new Vector3(myTransform.position.x, StatusOfGame.instance.playerCreatePosition.y, creationZposition);
+                StatusOfGame.instance.playerCreatePosition = new Vector3(myTransform.position.x, StatusOfGame.instance.playerCreatePosition.y, other.collider.transform.position.z);
 
                 // Remember the object to destroy on reset: the whole enemy group when its parent
                 // is tagged EnemyParent, else the hit collider.
@@ -250,8 +245,7 @@ public class MyLifeScreen : GUIItemsManager
 	/// </summary>
 	void VideoAdsFunction()
 	{
-		InAppLifeManager _lifeManager = GameObject.Find("InAppLifeManager").GetComponent<InAppLifeManager>();
-		_lifeManager.SetPlayerLifesForVideoAds();
+		GameObject.Find("InAppLifeManager").GetComponent<InAppLifeManager>().SetPlayerLifesForVideoAds();
 		RestartGame();
 	}
 

@@ -125,14 +125,10 @@ public class MyPauseScreen : GUIItemsManager
             else if (item.name == "Restart")
             {
                 // Destroy player object
-               GameObject _temp = GameObject.Find("Player(Clone)");
-			   		          
-                Destroy(_temp);
+                Destroy(GameObject.Find("Player(Clone)"));
                 StatusOfGame.instance.Init();
-                ObstacleCreation _tempObject = GameObject.Find("LEVELMANAGER/ObstacleManager").GetComponent<ObstacleCreation>();
-                _tempObject.Init();
-                SurfaceMovement _tempObject1 = GameObject.Find("LEVELMANAGER/SurfaceManager").GetComponent<SurfaceMovement>();
-                _tempObject1.Init();
+                GameObject.Find("LEVELMANAGER/ObstacleManager").GetComponent<ObstacleCreation>().Init();
+                GameObject.Find("LEVELMANAGER/SurfaceManager").GetComponent<SurfaceMovement>().Init();
 
                 GameStats.instance.gameTime = 0;
                 GameStats.instance._myScore = 0;
