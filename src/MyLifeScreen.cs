@@ -172,10 +172,10 @@ public class MyLifeScreen : GUIItemsManager
                 // The hole collider's z is moved to the respawn z.
                 other.collider.transform.position = new Vector3(other.collider.transform.position.x, other.collider.transform.position.y, StatusOfGame.instance.playerCreatePosition.z);
 
-                GameObject _temp = GameObject.Find("_FillTheGapLanes(Clone)");
+                GameObject gapFillerLanes = GameObject.Find("_FillTheGapLanes(Clone)");
 
-                if (_temp != null)
-                    Destroy(_temp);
+                if (gapFillerLanes != null)
+                    Destroy(gapFillerLanes);
             }
             else
             {
