@@ -3,7 +3,7 @@ using System.Globalization;
 using UnityEngine;
 
 /// <summary>
-/// The start: does Unity's part for the scripts. It builds the scene, opens the home screen, runs
+/// Does Unity's part for the scripts: it builds the scene, opens the home screen, runs
 /// frames and takes one command a line, then prints what the screen shows.
 /// </summary>
 public static class Host

@@ -1,9 +1,9 @@
 using UnityEngine;
 using Xunit;
-using static JobTests;
+using static GameTests;
 
 /// <summary>
-/// The rules that the jobs rest on: editions, revives, achievements and the back key.
+/// The rules that the game rests on: editions, revives, achievements and the back key.
 /// </summary>
 public class RuleTests
 {

@@ -6,9 +6,9 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of the design, driven as the start drives the game, through the scene it builds.
+/// One test for each thing the game does, driven as the example host drives it, through the scene it builds.
 /// </summary>
-public class JobTests
+public class GameTests
 {
 	internal static void Start(eEXTERNAL_Build_Type buildType = eEXTERNAL_Build_Type.Free)
 	{
